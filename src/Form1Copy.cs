@@ -311,7 +311,7 @@ namespace SecureApp
                 richTextBox1.AppendText("\n\nVersion\t\t: " + GblVal.version);
 
                 string cadxmlregfile = GblVal.AppPath + "\\" + GblVal.eldirektfilename + ".sys";
-                IxdeRoRegistry cr = GblVal.DeserialiseObject<IxdeRoRegistry>(cadxmlregfile);
+                IxdeRoRegistry cr = GblVal.IxdeRoReg = GblVal.DeserialiseObject<IxdeRoRegistry>(cadxmlregfile);
                 string rd = GblVal.IxdeRoReg.RegisteredDate;
                 DateTime dtreg = DateTime.ParseExact(GblVal.Dycrypt(rd), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 richTextBox1.AppendText("\n\nReg. Datum\t: " + dtreg.ToString("yyyy-MM-dd"));

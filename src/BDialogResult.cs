@@ -1,0 +1,9 @@
+namespace ValbeVik
+{
+    public enum BDialogResult
+    {
+        Yes,
+        No,
+        Cancel
+    }
+}
