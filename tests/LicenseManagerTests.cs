@@ -63,7 +63,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J1_UnregisteredComputerShowsActivationChoices()
+    public void UnregisteredComputerShowsActivationChoices()
     {
         using (Form1Copy f = new Form1Copy(string.Empty, GblVal.regPath))
         {
@@ -77,7 +77,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J2_RegisteredComputerShowsStatusAndChecksStoredLicence()
+    public void RegisteredComputerShowsStatusAndChecksStoredLicence()
     {
         rk.SetValue("Registered", "true");
         rk.SetValue("DaysLeft", "400");
@@ -109,7 +109,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J3_OnlineActivationIsRefusedByLicenceServer()
+    public void OnlineActivationIsRefusedByLicenceServer()
     {
         using (Form1 f = new Form1(string.Empty, GblVal.regPath))
         {
@@ -146,7 +146,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J4_ManualActivationRefusesKeyOfAnotherLicence()
+    public void ManualActivationRefusesKeyOfAnotherLicence()
     {
         using (Form1 f = new Form1(string.Empty, GblVal.regPath))
         {
@@ -165,7 +165,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J5_DaysLeftAndExtensionRefused()
+    public void DaysLeftAndExtensionRefused()
     {
         Secure ss = new Secure();
         ss.globalPath = GblVal.regPath;
@@ -190,7 +190,7 @@ public class LicenseManagerTests : IDisposable
     }
 
     [Fact]
-    public void J6_DeleteKeyAndDeleteKeyUsers()
+    public void DeleteKeyAndDeleteKeyUsers()
     {
         using (Form1Copy f = new Form1Copy(string.Empty, GblVal.regPath))
         {
