@@ -112,8 +112,7 @@ namespace SecureApp
                 {
 
                     frmInternetSpeed f2 = new frmInternetSpeed();
-                    DialogResult ds;
-                    ds = f2.ShowDialog();
+                    DialogResult ds = f2.ShowDialog();
                     if (ds == DialogResult.OK)
                         IsSlowSpeed = false;
                     else
